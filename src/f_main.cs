@@ -79,7 +79,7 @@ namespace LightenXLS
 
             txtTargetSheet.Text = def_sheet.ToString();
             // Only the exact value "UTF-8" changes the charset radio. Any other value keeps the
-            // designer default, Shift-JIS. The language radios are not set from the file.
+            // designer default, Shift-JIS.
             if (defchar == "UTF-8") { rdUTF8.Checked = true; }
             if (autoopemode == "1") { chkAutoOpen.Checked = true; }
 
@@ -88,6 +88,7 @@ namespace LightenXLS
             // switched only here, at construction.
             if (lang == "English")
             {
+                rdEnglish.Checked = true;
                 lblTgtSht.Text = "Sheet Number";
                 lblFilePath.Text = "File Path";
                 gbcharset.Text = "Charset";
@@ -170,11 +171,11 @@ namespace LightenXLS
                 {
                     MessageBox.Show("対象シートは数値で指定してください。");
                 }
+                return;
             }
             else
             {
-                // def_sheet only takes the text when every piece parsed. Otherwise it keeps its
-                // earlier value, and that earlier value is what the call below receives.
+                // def_sheet only takes the text when every piece parsed.
                 def_sheet = txtTargetSheet.Text;
             }
 
