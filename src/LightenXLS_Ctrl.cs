@@ -32,10 +32,12 @@ namespace LightenXLS
 
             string[] sbuf = sheets.Split(',');
             int[] nums = new int[sbuf.Length];
+            string[] sheetfiles = new string[sbuf.Length];
             for (int i = 0; i < sbuf.Length; i++)
             {
                 nums[i] = int.Parse(sbuf[i]);
-                if (!File.Exists(datadir + "\\xl\\worksheets\\sheet" + nums[i] + ".xml"))
+                sheetfiles[i] = datadir + "\\xl\\worksheets\\sheet" + nums[i] + ".xml";
+                if (!File.Exists(sheetfiles[i]))
                 {
                     MessageBox.Show(lang == "English" ? "Sheet " + nums[i] + " is not found" : "シート" + nums[i] + "が見つかりません");
                     return;
@@ -64,7 +66,7 @@ namespace LightenXLS
             Parallel.For(0, nums.Length, new ParallelOptions { MaxDegreeOfParallelism = int.Parse(threadcnt) }, i =>
             {
                 outfiles[i] = bookbase + "_" + nums[i] + ".csv";
-                WriteSheet(datadir + "\\xl\\worksheets\\sheet" + nums[i] + ".xml", outfiles[i], encoding, shared, xmlnsp);
+                WriteSheet(sheetfiles[i], outfiles[i], encoding, shared, xmlnsp);
             });
 
             if (autoopemode == "1")
