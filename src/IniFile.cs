@@ -26,7 +26,7 @@ namespace LightenXLS
                 return def;
             }
             List<string> lines = new List<string>(File.ReadAllLines(path));
-            int i = FindKey(lines, section, key);
+            int i = FindKey(lines, FindSection(lines, section), key);
             if (i < 0)
             {
                 return def;
@@ -39,14 +39,14 @@ namespace LightenXLS
         {
             List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
             string line = key + "=" + value;
-            int i = FindKey(lines, section, key);
+            int s = FindSection(lines, section);
+            int i = FindKey(lines, s, key);
             if (i >= 0)
             {
                 lines[i] = line;
             }
             else
             {
-                int s = FindSection(lines, section);
                 if (s < 0)
                 {
                     lines.Add("[" + section + "]");
@@ -84,9 +84,9 @@ namespace LightenXLS
             return -1;
         }
 
-        private static int FindKey(List<string> lines, string section, string key)
+        /// <summary>s 行目のセクション内のキーの行（セクションがなければ -1）</summary>
+        private static int FindKey(List<string> lines, int s, string key)
         {
-            int s = FindSection(lines, section);
             if (s < 0)
             {
                 return -1;
