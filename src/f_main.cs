@@ -35,9 +35,8 @@ namespace LightenXLS
         {
             InitializeComponent();
 
-            // A relative path resolves against the current working directory, not the executable's
-            // folder.
-            Icon = new Icon("./img/4e29710e6ab71353900f008143d3568d_xxo.ico");
+            // The icon is read from the executable's folder, whatever the working directory.
+            Icon = new Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "4e29710e6ab71353900f008143d3568d_xxo.ico"));
 
             appdatadir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             appdatadir += "\\LightenXLS";
@@ -132,9 +131,9 @@ namespace LightenXLS
             }
             else
             {
-                // Ordinal, case-sensitive suffix test: "book.XLSX" is rejected, while any path
-                // ending in the letters "xlsx" passes, even without a dot.
-                if (!srcbook.EndsWith("xlsx", StringComparison.Ordinal))
+                // Case-insensitive suffix test: "book.XLSX" passes, and so does any path ending in
+                // the letters "xlsx", even without a dot.
+                if (!srcbook.EndsWith("xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     if (lang == "English")
                     {
@@ -198,10 +197,12 @@ namespace LightenXLS
 
         private void btnRefFile_Click(object sender, EventArgs e)
         {
-            OpenFileDialog ofd = new OpenFileDialog();
-            if (ofd.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog ofd = new OpenFileDialog())
             {
-                this.txtInFilePath.Text = ofd.FileName;
+                if (ofd.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtInFilePath.Text = ofd.FileName;
+                }
             }
 
         }

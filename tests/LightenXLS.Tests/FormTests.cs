@@ -20,12 +20,22 @@ namespace LightenXLS.Tests
                 Assert.Equal("2", Find<TextBox>(form, "txtTargetSheet").Text);
             }
 
+            // Started from another working directory, the icon is still found beside the executable.
             WriteIni("language=Japanese");
-            using (f_main form = Open())
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Dir);
+            try
             {
-                Assert.Equal("変換対象シート", Find<Label>(form, "lblTgtSht").Text);
-                Assert.True(Find<RadioButton>(form, "rdJapanese").Checked);
-                Assert.True(Find<RadioButton>(form, "rdJIS").Checked);
+                using (f_main form = Open())
+                {
+                    Assert.Equal("変換対象シート", Find<Label>(form, "lblTgtSht").Text);
+                    Assert.True(Find<RadioButton>(form, "rdJapanese").Checked);
+                    Assert.True(Find<RadioButton>(form, "rdJIS").Checked);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
             }
         }
 
