@@ -66,15 +66,15 @@ namespace LightenXLS
             }
 
             //定義ファイル読み込み部
-            IniFile mzinif = new IniFile(@inifp);                //定義ファイル読み込み
+            IniFile ini = new IniFile(@inifp);                //定義ファイル読み込み
 
-            lang = mzinif.GetString("default", "language", "Japanese");
-            def_sheet=mzinif.GetString("default", "target_sheet", "1");
-            threadcnt = mzinif.GetString("default", "threadcount", "1");
-            xmlnsp = mzinif.GetString("default", "xmlnamespace", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-            defchar = mzinif.GetString("default", "def_charset", "Shift-JIS");
-            autoopemode = mzinif.GetString("default", "auto_open", "0");
-            oursite = mzinif.GetString("default", "our_site", "https://vendor-web.example/site01/");
+            lang = ini.GetString("default", "language", "Japanese");
+            def_sheet=ini.GetString("default", "target_sheet", "1");
+            threadcnt = ini.GetString("default", "threadcount", "1");
+            xmlnsp = ini.GetString("default", "xmlnamespace", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            defchar = ini.GetString("default", "def_charset", "Shift-JIS");
+            autoopemode = ini.GetString("default", "auto_open", "0");
+            oursite = ini.GetString("default", "our_site", "https://vendor-web.example/site01/");
 
             txtTargetSheet.Text = def_sheet.ToString();
             // Only the exact value "UTF-8" changes the charset radio. Any other value keeps the
@@ -186,10 +186,10 @@ namespace LightenXLS
             {
                 autoopemode = "0";
             }
-            LightenXLS_Ctrl bnto1 = new LightenXLS_Ctrl();
+            LightenXLS_Ctrl ctrl = new LightenXLS_Ctrl();
             // threadcnt and xmlnsp come only from the settings file; nothing in the window edits
             // them.
-            bnto1.ReadExcel(txtInFilePath.Text, def_sheet.ToString(),threadcnt.ToString(),xmlnsp,enc,lang,autoopemode);
+            ctrl.ReadExcel(txtInFilePath.Text, def_sheet.ToString(),threadcnt.ToString(),xmlnsp,enc,lang,autoopemode);
 
         }
 
@@ -243,39 +243,39 @@ namespace LightenXLS
                 appdatadir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 appdatadir += "\\LightenXLS";
             }
-            IniFile mzinif = new IniFile(@appdatadir+ "\\LightenXLS.ini");
-            mzinif.WriteString("default", "target_sheet", txtTargetSheet.Text);
+            IniFile ini = new IniFile(@appdatadir+ "\\LightenXLS.ini");
+            ini.WriteString("default", "target_sheet", txtTargetSheet.Text);
 
             if (rdJIS.Checked)
             {
-                mzinif.WriteString("default", "def_charset", "Shift-JIS");
+                ini.WriteString("default", "def_charset", "Shift-JIS");
 
             }
             else
             {
-                mzinif.WriteString("default", "def_charset", "UTF-8");
+                ini.WriteString("default", "def_charset", "UTF-8");
             }
 
             // lang itself is not updated, so a language change shows only once the form is
             // constructed again.
             if (rdJapanese.Checked)
             {
-                mzinif.WriteString("default", "language", "Japanese");
+                ini.WriteString("default", "language", "Japanese");
 
             }
             else
             {
-                mzinif.WriteString("default", "language", "English");
+                ini.WriteString("default", "language", "English");
             }
 
             if (chkAutoOpen.Checked )
             {
-                mzinif.WriteString("default", "auto_open", "1");
+                ini.WriteString("default", "auto_open", "1");
 
             }
             else
             {
-                mzinif.WriteString("default", "auto_open", "0");
+                ini.WriteString("default", "auto_open", "0");
             }
 
             if (lang == "English")
