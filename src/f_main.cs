@@ -66,7 +66,7 @@ namespace LightenXLS
             }
 
             //定義ファイル読み込み部
-            IniFile ini = new IniFile(@inifp);                //定義ファイル読み込み
+            IniFile ini = new IniFile(inifp);                //定義ファイル読み込み
 
             lang = ini.GetString("default", "language", "Japanese");
             def_sheet=ini.GetString("default", "target_sheet", "1");
@@ -76,7 +76,7 @@ namespace LightenXLS
             autoopemode = ini.GetString("default", "auto_open", "0");
             oursite = ini.GetString("default", "our_site", "https://vendor-web.example/site01/");
 
-            txtTargetSheet.Text = def_sheet.ToString();
+            txtTargetSheet.Text = def_sheet;
             // Only the exact value "UTF-8" changes the charset radio. Any other value keeps the
             // designer default, Shift-JIS.
             if (defchar == "UTF-8") { rdUTF8.Checked = true; }
@@ -150,10 +150,9 @@ namespace LightenXLS
             // does "1,,3".
             string[] sbuf = txtTargetSheet.Text.Split(',');
             bool chk = true;
-            int chk2 = 0;
             for (int i=0;i< sbuf.Length;i++)
             {
-                if (!int.TryParse(sbuf[i], out chk2))
+                if (!int.TryParse(sbuf[i], out _))
                 {
                     chk = false;
                     break;
@@ -189,7 +188,7 @@ namespace LightenXLS
             LightenXLS_Ctrl ctrl = new LightenXLS_Ctrl();
             // threadcnt and xmlnsp come only from the settings file; nothing in the window edits
             // them.
-            ctrl.ReadExcel(txtInFilePath.Text, def_sheet.ToString(),threadcnt.ToString(),xmlnsp,enc,lang,autoopemode);
+            ctrl.ReadExcel(txtInFilePath.Text, def_sheet,threadcnt,xmlnsp,enc,lang,autoopemode);
 
         }
 
@@ -212,10 +211,9 @@ namespace LightenXLS
             //更新ボタン
             string[] sbuf = txtTargetSheet.Text.Split(',');
             bool chk = true;
-            int chk2 = 0;
             for (int i = 0; i < sbuf.Length; i++)
             {
-                if (!int.TryParse(sbuf[i], out chk2))
+                if (!int.TryParse(sbuf[i], out _))
                 {
                     chk = false;
                     break;
@@ -243,7 +241,7 @@ namespace LightenXLS
                 appdatadir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 appdatadir += "\\LightenXLS";
             }
-            IniFile ini = new IniFile(@appdatadir+ "\\LightenXLS.ini");
+            IniFile ini = new IniFile(appdatadir+ "\\LightenXLS.ini");
             ini.WriteString("default", "target_sheet", txtTargetSheet.Text);
 
             if (rdJIS.Checked)
