@@ -36,7 +36,7 @@ namespace LightenXLS
             InitializeComponent();
 
             // The icon is read from the executable's folder, whatever the working directory.
-            Icon = new Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "4e29710e6ab71353900f008143d3568d_xxo.ico"));
+            Icon = new Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "LightenXLS.ico"));
 
             appdatadir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             appdatadir += "\\LightenXLS";
